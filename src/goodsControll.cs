@@ -89,6 +89,7 @@ public class goodsControll : MonoBehaviour {
 					if (transform.position == targetPos) {
 						SoundController.GetInstance ().playEffect(eatClip);
 						moving = false;
+						goToEat = false;
 						runAnim ("eat");
 						if (order == 8) {
 							transform.GetChild (0).transform.localPosition = new Vector3 (0, 0, 0);
