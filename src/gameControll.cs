@@ -276,13 +276,13 @@ public class gameControll : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// The stored solution from AICheckMap: row 0 the start, then every good's port after each
-	/// crossing, in list_goods order.
+	/// The stored solution from AICheckMap: every good's port after each crossing, in list_goods
+	/// order (a first row that is the start moves nothing).
 	/// </summary>
 	public void getPosGuide (List<int[]> poses) {
 		guidePos = poses;
 		if (guiding) {
-			guideRow = 0;
+			guideRow = -1;
 			guideStep = 0;
 			guideWait = 0;
 			runningGuideStep ();
@@ -306,10 +306,12 @@ public class gameControll : MonoBehaviour {
 					sortGoods ();
 					return;
 				}
+				// the movers: the goods whose port in this row is not the one they stand on
 				for (int i = 0; i < list_goods.Count; i++) {
-					if (guidePos [guideRow] [i] != guidePos [guideRow - 1] [i]) {
-						movers.Add (list_goods [i].GetComponent<goodsControll> ());
-						guideFrom = guidePos [guideRow - 1] [i];
+					goodsControll g = list_goods [i].GetComponent<goodsControll> ();
+					if (guidePos [guideRow] [i] != g.port) {
+						movers.Add (g);
+						guideFrom = g.port;
 						guideTo = guidePos [guideRow] [i];
 					}
 				}

@@ -56,11 +56,7 @@ namespace UnityEngine {
 			now = frame * (double)Time.deltaTime;
 			keysNow = keysNext;
 			keysNext = new HashSet<KeyCode>();
-			foreach (MonoBehaviour mb in scripts.ToArray())
-				if (!mb.dead && mb.awoken && !mb.started && mb.enabled && mb.go.activeInHierarchy) {
-					mb.started = true;
-					send(mb, "Start");
-				}
+			starts();
 			pass("FixedUpdate");
 			Physics2D.step();
 			pass("Update");
@@ -93,6 +89,15 @@ namespace UnityEngine {
 			}
 		}
 
+		// Start for each enabled script on an active object that has not started.
+		static void starts() {
+			foreach (MonoBehaviour mb in scripts.ToArray())
+				if (!mb.dead && mb.awoken && !mb.started && mb.enabled && mb.go.activeInHierarchy) {
+					mb.started = true;
+					send(mb, "Start");
+				}
+		}
+
 		// Frames until that much game time has passed (or the app quits).
 		public static void Wait(float seconds) {
 			long n = (long)Math.Ceiling(seconds / Time.deltaTime - eps);
@@ -102,6 +107,8 @@ namespace UnityEngine {
 		// "NAME" or "PARENT/NAME": OnMouseDown on the scripts of that active object if its Collider2D is
 		// enabled, else the onClick of its Button. Null when tapped, else why nothing happened.
 		public static string Tap(string path) {
+			// A finger comes in a later frame than the one that showed the object: its scripts have started.
+			starts();
 			List<GameObject> found = named(path);
 			if (found.Count == 0) return "no active object " + path;
 			foreach (GameObject g in found) {
