@@ -6,12 +6,10 @@
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
+using static build;
 
 public static class scene3 {
-	static GameObject ob(string n, GameObject p = null, float x = 0, float y = 0) { return global::build.ob(n, p, x, y); }
-	static GameObject sr(string n, GameObject p = null, float x = 0, float y = 0) { return global::build.sr(n, p, x, y); }
-	static GameObject btn(string n, GameObject p = null, float x = 0, float y = 0) { return global::build.button<buttonsControll>(n, p, x, y); }
-	static GameObject hide(GameObject g) { return global::build.hide(g); }
+	static GameObject btn(string n, GameObject p = null, float x = 0, float y = 0) { return button<buttonsControll>(n, p, x, y); }
 
 	// A tall trigger covering x0..x1.
 	static void trigger(string name, string tag, float x0, float x1) {
@@ -33,7 +31,7 @@ public static class scene3 {
 	}
 
 	public static void build() {
-		global::build.common();
+		common();
 		maps m = new maps();
 		GameObject gcOb = ob("GC");
 		gameControll gc = gcOb.AddComponent<gameControll>();
@@ -93,16 +91,16 @@ public static class scene3 {
 		ob("legs", walking);
 		sr("boat", walking);
 		hide(walking);
-		s.boatSprite = Enumerable.Range(0, 6).Select(i => global::build.sprite((i < 3 ? "boat_" : "boat_carried_") + (i % 3 + 1))).ToArray();
+		s.boatSprite = Enumerable.Range(0, 6).Select(i => sprite((i < 3 ? "boat_" : "boat_carried_") + (i % 3 + 1))).ToArray();
 		s.gc = gc;
 		s.came = cam;
 		s.btnMove = move;
 		s.btnWalk = walk;
-		s.walk_clip = global::build.clip("walk");
-		s.sail_clip = global::build.clip("sail", 2);
-		s.laughing_clip = global::build.clip("laughing");
-		s.take_boat = global::build.clip("take_boat", 0.5f);
-		s.drop_boat = global::build.clip("drop_boat", 0.5f);
+		s.walk_clip = clip("walk");
+		s.sail_clip = clip("sail", 2);
+		s.laughing_clip = clip("laughing");
+		s.take_boat = clip("take_boat", 0.5f);
+		s.drop_boat = clip("drop_boat", 0.5f);
 		s.posWalkStart = points("posWalkStart", 7.6f, 15.4f, 24.6f, 32.4f);
 		s.posStopStart = points("posStopStart", 5, 17, 22, 34);
 		cam.sailor = boat.transform;
@@ -117,12 +115,12 @@ public static class scene3 {
 			t.AddComponent<AIGoods>();
 			t.AddComponent<Animator>();
 			t.AddComponent<BoxCollider2D>();
-			sr("idle", t).GetComponent<SpriteRenderer>().sprite = global::build.sprite("good" + o);
+			sr("idle", t).GetComponent<SpriteRenderer>().sprite = sprite("good" + o);
 			hide(sr("tap_here", ob("nut_click", t)));
 			g.order = o;
-			g.selectClip = global::build.clip("select", 0.3f);
-			g.eatClip = global::build.clip("eat");
-			g.walkClip = global::build.clip("step", 0.4f);
+			g.selectClip = clip("select", 0.3f);
+			g.eatClip = clip("eat");
+			g.walkClip = clip("step", 0.4f);
 		}
 
 		// Boards.

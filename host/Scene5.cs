@@ -4,12 +4,9 @@
 // SpriteRenderer, page buttons a BoxCollider2D (off while hidden). The classic guide is open on
 // its last page; the combo guide waits, faded out, for Slec_combo.
 using UnityEngine;
+using static build;
 
 public static class scene5 {
-	static GameObject ob(string n, GameObject p = null, float x = 0, float y = 0) { return global::build.ob(n, p, x, y); }
-
-	static GameObject hide(GameObject g) { return global::build.hide(g); }
-
 	// A sprite at alpha 1 (on) or 0.
 	static GameObject sr(string n, GameObject p, bool on, float x = 0, float y = 0) {
 		GameObject g = global::build.sr(n, p, x, y);
@@ -39,7 +36,7 @@ public static class scene5 {
 	}
 
 	public static void build() {
-		global::build.common();
+		common();
 		ob("GC");
 		string[] pics = { "1", "2" };
 
@@ -91,12 +88,12 @@ public static class scene5 {
 		sr("BG", null, true);
 		hide(ob("NEN", ob("Button")));
 		hide(ob("Canvas", ob("MAPS_Classic")));
-		global::build.button<play>("Start_Classic", null, 6, -4);
+		button<play>("Start_Classic", null, 6, -4);
 
 		// myItween blinks its own sprite and fades in btnUnderstand beside it.
 		GameObject u = ob("Understand", null, 0, -4);
 		sr("tapHere", u, false, -2).AddComponent<myItween>();
-		global::build.button<buttonsControll>("btnUnderstand", u, 2).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
+		button<buttonsControll>("btnUnderstand", u, 2).GetComponent<SpriteRenderer>().color = new Color(1, 1, 1, 0);
 
 		// Icon_Collider switches the mode icons and their colliders by name.
 		Icon_Collider ic = ob("Click_all").AddComponent<Icon_Collider>();
