@@ -1,6 +1,6 @@
 // The start: plays Unity's part. Boots the engine stand-in with one scene builder per build index,
 // loads the first scene and passes on the commands read one a line (tap, key, wait, show, scene,
-// prefs, quit); /work/shared/scenes.md describes them.
+// prefs, quit); the README describes them.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -15,6 +15,8 @@ public static class game {
 	};
 	static string data;
 	public static bool over;
+	// The game's statics as they were at the first start of the process (e.g. gameControll.this_level = 1).
+	static readonly Dictionary<FieldInfo, object> firstValues = new Dictionary<FieldInfo, object>();
 
 	// An app start: the game's statics back to their start values, the engine booted on dataPath,
 	// scene `scene` loaded and one frame run. Gives what was printed.
@@ -22,10 +24,10 @@ public static class game {
 		foreach (Type t in typeof(mainMenuControll).Assembly.GetTypes()) {
 			if (t.IsGenericTypeDefinition || t.IsDefined(typeof(CompilerGeneratedAttribute), false)) continue;
 			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-				if (!f.IsLiteral && !f.IsInitOnly && !f.IsDefined(typeof(CompilerGeneratedAttribute), false))
-					f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			// Static initializers (e.g. marginTopLeft.zooming = false) run again, as at a start.
-			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
+				if (!f.IsLiteral && !f.IsInitOnly && !f.IsDefined(typeof(CompilerGeneratedAttribute), false)) {
+					if (firstValues.ContainsKey(f)) f.SetValue(null, firstValues[f]);
+					else firstValues[f] = f.GetValue(null);
+				}
 		}
 		Directory.CreateDirectory(data = dataPath);
 		over = false;

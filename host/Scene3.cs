@@ -1,5 +1,5 @@
 // Build index 3, the play scene: just the objects, components and field values its scripts look up
-// (/work/shared/scenes.md, "3, play a level"), nothing for looks.
+// (README: scene 3, a level), nothing for looks.
 // Along x: port 1's land left of 0; port 2's land 7..16 (left quay below x 7, right quay above 16);
 // port 3's land 24..33; port 4's land from 40. The boat sails at y -1.8 and stops when one of its
 // colliders enters the port trigger it heads for.

@@ -1,5 +1,5 @@
 // The scenes' stand-in: each builder makes, in code, just the objects, components and field values
-// that the scripts look up in that build index (/work/shared/scenes.md), nothing for looks.
+// that the scripts look up in that build index (README), nothing for looks.
 using UnityEngine;
 using UnityEngine.UI;
 using static build;

@@ -235,7 +235,8 @@ public class storyTests : player {
 
 	[Fact]
 	public void skipOpensLevelOne() {
-		open();
+		start(4);
+		run("wait 2.5");
 		next(2);
 		run("tap SKIP", "wait 1");
 		Assert.Equal("3", run("scene").Trim());
