@@ -542,6 +542,7 @@ public class AICheckMap : MonoBehaviour {
 	/// depth is capped at 30. ob must not be null, and ob1 and ob2 may be null.
 	/// </summary>
 	bool moveObtoPort2_2(GameObject ob, GameObject ob1, GameObject ob2, int p1, int p2, int numTurn){
+		int removed = list_goods_removed.Count;
 		List<GameObject> obsX = new List<GameObject>();
 		obsX.Add (ob);
 		if(ob1 != null){
@@ -581,9 +582,9 @@ public class AICheckMap : MonoBehaviour {
 				setPos (ob1, p1, p1);
 				setPos (ob2, p1, p1);
 
-				// Only the most recent bread flag is rolled back, matching the single bread
-				// eatedPort flags per call.
-				if(list_goods_removed.Count > 0){
+				// Only a bread flag set by this call is rolled back; the checks on this path set
+				// none, so flags from earlier accepted moves stay.
+				if(list_goods_removed.Count > removed){
 					list_goods_removed[list_goods_removed.Count-1].GetComponent<AIGoods>().eated = false;
 					list_goods_removed.RemoveAt(list_goods_removed.Count-1);
 				}
@@ -596,7 +597,7 @@ public class AICheckMap : MonoBehaviour {
 				setPos (ob1, p1, p1);
 				setPos (ob2, p1, p1);
 
-				if(list_goods_removed.Count > 0){
+				if(list_goods_removed.Count > removed){
 					list_goods_removed[list_goods_removed.Count-1].GetComponent<AIGoods>().eated = false;
 					list_goods_removed.RemoveAt(list_goods_removed.Count-1);
 				}
@@ -613,7 +614,7 @@ public class AICheckMap : MonoBehaviour {
 					setPos (ob1, p1, p1);
 					setPos (ob2, p1, p1);
 					
-					if(list_goods_removed.Count > 0){
+					if(list_goods_removed.Count > removed){
 						list_goods_removed[list_goods_removed.Count-1].GetComponent<AIGoods>().eated = false;
 						list_goods_removed.RemoveAt(list_goods_removed.Count-1);
 					}
@@ -1574,8 +1575,6 @@ public class AICheckMap : MonoBehaviour {
 		// is flagged eaten and pushed onto list_goods_removed, so callers must undo that flag on
 		// rollback.
 		if (breads.Count > 0 && breadEffects.Count == 0) {
-			// getObsByFoods matches by substring, so "1" also matches food strings containing "11"
-			// or "12".
 			List<GameObject> foodEffects = getObsByFoods("1", currentObs);
 			if(foodEffects.Count > 0){
 				list_goods_removed.Add(breads[0]);
@@ -1769,7 +1768,7 @@ public class AICheckMap : MonoBehaviour {
 	}
 
 	public List<GameObject> getObsByFoods(string food, List<GameObject> list){
-		return list.Where (s => s.GetComponent<AIGoods>().food.Contains(food) && !s.GetComponent<AIGoods>().eated).ToList ();
+		return list.Where (s => s.GetComponent<AIGoods>().food.Split('_').Any(f => f.Split('-')[0] == food) && !s.GetComponent<AIGoods>().eated).ToList ();
 	}
 
 	public List<GameObject> getByPort(int port){

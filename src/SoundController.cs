@@ -117,7 +117,7 @@ public class SoundController : MonoBehaviour {
 			AudioSource[] contrl =  effect_sound.GetComponents<AudioSource> ();
 			foreach (AudioSource conts in contrl) {
 				if (conts.clip != clip) {
-					if (conts.isPlaying == false) {
+					if (conts.isPlaying == false && System.Array.Find (contrl, c => c.clip == clip) == null) {
 						conts.clip = clip;
 						conts.PlayOneShot (clip);
 						return;

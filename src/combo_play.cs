@@ -37,7 +37,7 @@ public class combo_play : MonoBehaviour {
 		// Each frame adds deltaTime/2 to Sand, so it climbs from 0 to 1 in about 2 seconds. Every
 		// frame in that window also queues another XOAY_1 call two seconds out. The later steps
 		// therefore run once per queued call, and their small deltaTime/2 increments add up across
-		// those calls.
+		// those calls, up to MO, which hands on to the tutorial once.
 		if(Combo==true && (Slec_combo.GetComponent<_2dxFX_SandFX>().Sand<1))
 		{
 			Slec_combo.GetComponent<_2dxFX_SandFX>().Sand+=Time.deltaTime/2f; 
@@ -82,13 +82,14 @@ public class combo_play : MonoBehaviour {
 		Invoke ("MO",2f);
 	}
 	/// <summary>
-	/// Widens the black hole by deltaTime/2 per call. Three seconds later the screen moves on to
-	/// the tutorial background.
+	/// Widens the black hole by deltaTime/2 per call. Three seconds after the first call the screen
+	/// moves on to the tutorial background, once: later calls queue no more CHAY while one waits.
 	/// </summary>
 	void MO()
 	{
 		Slec_combo_cat_xoay.GetComponent<_2dxFX_BlackHole>()._Hole+=Time.deltaTime/2f;
-		Invoke ("CHAY",3f);
+		if(!IsInvoking("CHAY"))
+			Invoke ("CHAY",3f);
 	}
 	/// <summary>
 	/// This script sits on several objects and branches on the clicked object's name. Each object

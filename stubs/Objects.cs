@@ -176,6 +176,11 @@ namespace UnityEngine {
 			Engine.invokes.Add(new Engine.Call { mb = this, name = methodName, due = Engine.now + time });
 		}
 
+		// Whether a call of that name is still waiting.
+		public bool IsInvoking(string methodName) {
+			return Engine.invokes.Exists(c => c.mb == this && c.name == methodName);
+		}
+
 		// Runs to its first yield at once; then after Update each frame (null) or when due (WaitForSeconds).
 		public Coroutine StartCoroutine(IEnumerator routine) {
 			if (!go.activeInHierarchy) {

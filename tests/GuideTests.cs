@@ -50,7 +50,7 @@ public class guideTests : player {
 		run("wait 13");
 		Assert.False(active("BG"));
 		Assert.Empty(tappable("Guide_Combo", "NEXT"));
-		run("wait 4");
+		run("wait 2");
 		Assert.Equal(new[] { "Next_1" }, tappable("Guide_Combo", "NEXT"));
 		Assert.False(active("Slec_classic"));
 		Assert.Equal(1, alpha("Guide_Combo/NEN"));

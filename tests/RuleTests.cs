@@ -1,5 +1,6 @@
 // The eating rules: gameControll's, seen in play when the boat leaves, and AICheckMap.eatedPort's.
 using System.Linq;
+using UnityEngine;
 using Xunit;
 
 public class ruleTests : player {
@@ -9,6 +10,7 @@ public class ruleTests : player {
 	[InlineData(6, "good2 good6 btnMove", null, false)]	// mode 2: one 6 with one 5
 	[InlineData(6, "good2 btnMove", "good5", true)]	// mode 2: two 6s with one 5
 	[InlineData(5, "good2 good2_2 good5 btnMove", "good9", false)]	// 7 eats the notNeed 9
+	[InlineData(5, "good2 good2_2 good5 btnMove good5 btnMove good7", "good9", false)]	// and then boards as any good
 	public void whatIsLeftBehindIsEatenByItsMode(int lv, string taps, string eaten, bool lost) {
 		level(lv);
 		foreach (string n in taps.Split(' ')) run("tap " + n, "wait " + (n == "btnMove" ? 3 : 1.5));
@@ -17,6 +19,7 @@ public class ruleTests : player {
 		Assert.Equal(gc.list_goods.Where(g => !g.activeSelf).Select(g => g.name), eaten == null ? new string[0] : new[] { eaten });
 		Assert.Equal(lost, active("lose"));
 		Assert.Equal(lost, gameControll.gamePause);
+		Assert.All(gc.list_goods.Where(g => g.activeSelf && g.GetComponent<goodsControll>().onBoat), g => Assert.Equal(int.Parse(g.transform.parent.name), g.transform.FindChild("idle").GetComponent<SpriteRenderer>().sortingOrder));
 	}
 
 	// Goods "order:food" on port 1, the level's others on port 2.
